@@ -20,6 +20,7 @@ public class AnswerTrigger : MonoBehaviour
     private Vector3 nextQuestionCenterBounds;
 
     private TravelerController playerController;
+    private GameController gameController;
 
     private Vector3 initialScale;
 
@@ -39,6 +40,7 @@ public class AnswerTrigger : MonoBehaviour
             playerController = player.GetComponent<TravelerController>();
 
         playableArea = GameObject.Find("PlayableArea");
+        gameController = FindObjectOfType<GameController>();
 
 
         // Missing dependencies are only logged, not handled here.
@@ -105,6 +107,7 @@ public class AnswerTrigger : MonoBehaviour
                         transform.position.z);
 
                         playableArea.SetActive(true);
+                        gameController.TravelerEnteredAnswer(nextQuestion.GetComponent<Question>());
                     }
 
                     transform.localScale = initialScale;

@@ -21,7 +21,7 @@ public class EndLoop : MonoBehaviour
                 Debug.Log("ENTERED SEQUENCE");
                 // Reset so the sequence can be entered again.
                 sequenceIndex = 0;
-                questionText.GetComponent<Text>().text = "Thank you Nyon Switzerland GGJ2019";
+                answerText.GetComponent<Text>().text = "Thank you Nyon Switzerland GGJ2019";
                 questionText.GetComponent<Text>().text = "...So you do remember...";
             }
         }

@@ -101,6 +101,9 @@ public class GameController : MonoBehaviour
 
     public void Pause()
     {
+        menuController.EnterMenu();
+        audioController.PauseAudio();
+        isPlaying = false;
     }
     public void TravelerEnteredQuit()
     {
