@@ -39,11 +39,7 @@ public static class Program
                 scene.Frames(n);
                 return true;
             case "hold" when w.Length == 4 && float.TryParse(w[1], NumberStyles.Float, c, out h) && float.TryParse(w[2], NumberStyles.Float, c, out v) && int.TryParse(w[3], out n):
-                Input.SetAxis("Horizontal", h);
-                Input.SetAxis("Vertical", v);
-                scene.Frames(n);
-                Input.SetAxis("Horizontal", 0);
-                Input.SetAxis("Vertical", 0);
+                scene.Hold(h, v, n);
                 return true;
             case "key" when w.Length == 2 && Enum.IsDefined(typeof(KeyCode), w[1]):
                 Input.PressKey(Enum.Parse<KeyCode>(w[1]));

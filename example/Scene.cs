@@ -92,6 +92,15 @@ public class Scene
             Host.RunFrame(FrameTime);
     }
 
+    public void Hold(float h, float v, int count)
+    {
+        Input.SetAxis("Horizontal", h);
+        Input.SetAxis("Vertical", v);
+        Frames(count);
+        Input.SetAxis("Horizontal", 0);
+        Input.SetAxis("Vertical", 0);
+    }
+
     private static GameObject Make(string name, float x, float y, float z, Transform parent = null)
     {
         GameObject obj = new GameObject(name);
