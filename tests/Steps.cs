@@ -24,6 +24,16 @@ public static class Steps
         return scene;
     }
 
+    // Into Answer0to1's box at (3, 2), up to (2.5, 2.5), and focused there for about 0.6 s.
+    public static Scene InFirstAnswer()
+    {
+        Scene scene = Playing();
+        scene.Frames(420);
+        scene.Hold(1, 1, 30);
+        scene.Frames(30);
+        return scene;
+    }
+
     public static bool Enabled(Scene scene, string answer)
     {
         return scene.Answer(answer).GetComponent<BoxCollider2D>().enabled;

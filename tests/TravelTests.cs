@@ -24,10 +24,7 @@ public class TravelTests
     [Fact]
     public void AnswerTakenTravelsToTheNextQuestionAndSwitchesItsChapter()
     {
-        Scene scene = Steps.Playing();
-        scene.Frames(420);
-        scene.Hold(1, 1, 30);
-        scene.Frames(30);
+        Scene scene = Steps.InFirstAnswer();
         Assert.True(scene.Answer("Answer0to1").transform.localScale.x > 1.1f);
 
         scene.Frames(60);
@@ -53,10 +50,7 @@ public class TravelTests
     [Fact]
     public void LeavingTheBoxBeforeASecondResetsFocusAndSize()
     {
-        Scene scene = Steps.Playing();
-        scene.Frames(420);
-        scene.Hold(1, 1, 30);
-        scene.Frames(30);
+        Scene scene = Steps.InFirstAnswer();
         scene.Hold(1, 1, 12);
         Assert.Equal(1f, scene.Answer("Answer0to1").transform.localScale.x);
 

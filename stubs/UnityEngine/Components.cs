@@ -102,6 +102,7 @@ namespace UnityEngine
         public AudioClip clip;
         private AudioClip playing;
         private bool looping;
+        private bool oneShot;
         private float start;
 
         public bool loop
@@ -110,7 +111,7 @@ namespace UnityEngine
             set
             {
                 // Turning loop off lets the current pass finish.
-                if (isPlaying && looping && !value)
+                if (isPlaying && looping && !oneShot && !value)
                     start += Mathf.Floor((Time.time - start) / playing.length) * playing.length;
                 looping = value;
             }
@@ -120,7 +121,7 @@ namespace UnityEngine
         {
             get
             {
-                if (playing && !looping && Time.time - start >= playing.length)
+                if (playing && (oneShot || !looping) && Time.time - start >= playing.length)
                     playing = null;
                 return playing;
             }
@@ -134,13 +135,14 @@ namespace UnityEngine
         public void Play()
         {
             playing = clip;
+            oneShot = false;
             start = Time.time;
         }
 
-        public void PlayOneShot(AudioClip oneShot)
+        public void PlayOneShot(AudioClip clip)
         {
-            looping = false;
-            playing = oneShot;
+            playing = clip;
+            oneShot = true;
             start = Time.time;
         }
     }

@@ -120,11 +120,6 @@ namespace UnityEngine
         {
             return gameObject.GetComponents<T>();
         }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            return gameObject.GetComponentsInChildren<T>(includeInactive);
-        }
     }
 
     public class Behaviour : Component
@@ -188,7 +183,6 @@ namespace UnityEngine
         public Vector3 localEulerAngles
         {
             get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
         }
     }
 }
