@@ -110,7 +110,7 @@ public class AudioController : MonoBehaviour
     public void PlayMenu()
     {
         ambientAudioSource.loop = false;
-        StartCoroutine(MoveToAmbientSound(currentChapter));
+        StartCoroutine(MoveToAmbientSound(menuChapter));
     }
 
     public void PlayAudio()

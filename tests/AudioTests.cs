@@ -5,7 +5,7 @@ using Xunit;
 public class AudioTests
 {
     [Fact]
-    public void ChapterAudioPlaysAmbientAndVoiceThenRestartGoesToTheMenu()
+    public void ChapterAudioPlaysAmbientAndVoiceThenRestartAndPlayMenuGoToTheMenu()
     {
         Scene scene = Steps.Started();
         AudioController audio = scene.audio.GetComponent<AudioController>();
@@ -19,6 +19,12 @@ public class AudioTests
 
         audio.RestartAudio();
         Assert.Equal(-1, audio.currentChapter);
+        scene.Frames(1);
+        Assert.Equal("menu", scene.ambient.clip.name);
+
+        audio.PlayChapter(1);
+        scene.Frames(1);
+        audio.PlayMenu();
         scene.Frames(1);
         Assert.Equal("menu", scene.ambient.clip.name);
     }
