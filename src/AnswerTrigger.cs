@@ -70,8 +70,7 @@ public class AnswerTrigger : MonoBehaviour
         nextQuestionMaxBounds = nextQuestionBox.bounds.max;
         nextQuestionCenterBounds = nextQuestionBox.bounds.center;
 
-        Vector2 playerPosition = (Vector2)player.transform.position;
-        Vector3 initialPosition = nextQuestion.transform.position;
+        Vector2 playerPosition = player.transform.position;
 
         
 
