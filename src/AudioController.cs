@@ -89,7 +89,7 @@ public class AudioController : MonoBehaviour
         ambientAudioSource.clip = ambientClip;
         ambientAudioSource.Play();
 
-        currentChapter = -1;
+        currentChapter = menuChapter;
     }
 
     public void PlayChapter(int chapter)
@@ -135,8 +135,8 @@ public class AudioController : MonoBehaviour
     {
         yield return new WaitUntil(() => IsInBeat());
 
-        // -1 means menu; every other value, including 0, is a story chapter.
-        if (chapter != -1)
+        // menuChapter means menu; every other value, including 0, is a story chapter.
+        if (chapter != menuChapter)
             PlayStoryLevel(chapter);
         else
             PlayMenuLevel();
