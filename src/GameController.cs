@@ -32,8 +32,8 @@ public class GameController : MonoBehaviour
         GameObject[] answersToDisable = GameObject.FindGameObjectsWithTag("Answer");
         foreach (GameObject obj in answersToDisable)
         {
-            BoxCollider2D bock = obj.GetComponent<BoxCollider2D>();
-            bock.enabled = false;
+            BoxCollider2D boxCollider = obj.GetComponent<BoxCollider2D>();
+            boxCollider.enabled = false;
         }
     }
 
@@ -123,8 +123,8 @@ public class GameController : MonoBehaviour
         }
 
         // Enable next question answers collider
-        BoxCollider2D[] nextAnsersBoxColliders = nextQuestion.gameObject.GetComponentsInChildren<BoxCollider2D>(true);
-        foreach (BoxCollider2D bc in nextAnsersBoxColliders)
+        BoxCollider2D[] nextAnswersBoxColliders = nextQuestion.gameObject.GetComponentsInChildren<BoxCollider2D>(true);
+        foreach (BoxCollider2D bc in nextAnswersBoxColliders)
         {
             bc.enabled = true;
         }
